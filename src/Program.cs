@@ -9,12 +9,12 @@ namespace FrameworkConsole
 {
     class Program
     {
-        public static string ExeDirectory = Path.GetDirectoryName(Assembly.GetAssembly(typeof(Program)).CodeBase).Substring(6);
+        public static string ExeDirectory = Path.GetDirectoryName(Assembly.GetAssembly(typeof(Program)).Location);
         public static string WorkingDirectory = Directory.GetCurrentDirectory();
         /// <summary>
         /// The template folder must sit beside the executable, not in the working directory.
         /// </summary>
-        public static string SkeletonDirectoryPath = ExeDirectory + @"\Skeleton";
+        public static string SkeletonDirectoryPath = Path.Combine(ExeDirectory, "Skeleton");
 
         /// <summary>
         /// Filled by Main before any command runs; HelpCommand reads it, so it is empty until then.

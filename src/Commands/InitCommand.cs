@@ -9,7 +9,7 @@ namespace FrameworkConsole.Commands
 
         public string Help
         {
-            get { return "help not yet written"; }
+            get { return "use 'init' to create a new application in the current directory from the skeleton, with the application name and default package name you enter"; }
         }
 
         public void Execute(string[] args)
